@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Reflection;
-using ValdaRix.Messaging.DicomServer;
 using Xunit;
 
 namespace ValdaRix.Messaging.DicomServer.Tests
